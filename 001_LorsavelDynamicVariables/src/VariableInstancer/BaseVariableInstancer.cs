@@ -39,7 +39,7 @@ namespace Lorsavel.DynamicVariables.VariableInstancer
                 // type when no template is set.
                 _instance = _baseData 
                     ? SetupHideFlags(Instantiate(_baseData)) 
-                    : SetupHideFlags(CreateInstance<T>());
+                    : SetupHideFlags(ScriptableObject.CreateInstance<T>());
                 
                 return _instance;
             }
