@@ -47,6 +47,7 @@ namespace UnityEngine
             _touching.Clear();
             pendingScene = null;
             _scenes[index]();
+            StartActive();
         }
 
         // Input for the next frame: an axis stays held until set again, a button or key is down for one frame.
@@ -58,17 +59,30 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime;
             Time.frameCount++;
-            foreach (var behaviour in objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray())
+            foreach (var behaviour in Behaviours())
             {
                 if (behaviour.gameObject.activeInHierarchy)
                     Send(behaviour, "Update");
             }
             Triggers();
+            StartActive();
             Input.buttonsDown.Clear();
             Input.keysDown.Clear();
             if (pendingScene is int index)
                 LoadScene(index);
         }
+
+        // Like Unity, a behaviour that became active is started before the frame is shown.
+        static void StartActive()
+        {
+            foreach (var behaviour in Behaviours())
+            {
+                if (behaviour.gameObject.activeInHierarchy && _started.Add(behaviour))
+                    Send(behaviour, "Start");
+            }
+        }
+
+        static MonoBehaviour[] Behaviours() => objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray();
 
         static void Triggers()
         {
