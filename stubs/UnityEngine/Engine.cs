@@ -107,10 +107,11 @@ namespace UnityEngine
 
         static void SendBoth(Collider2D a, Collider2D b, string message)
         {
-            foreach (var behaviour in a.gameObject.components.OfType<MonoBehaviour>().ToArray())
-                Send(behaviour, message, b);
-            foreach (var behaviour in b.gameObject.components.OfType<MonoBehaviour>().ToArray())
-                Send(behaviour, message, a);
+            foreach (var (self, other) in new[] { (a, b), (b, a) })
+            {
+                foreach (var behaviour in self.gameObject.components.OfType<MonoBehaviour>().ToArray())
+                    Send(behaviour, message, other);
+            }
         }
 
         /// <summary>
