@@ -54,7 +54,6 @@ public static class Scenes
         clown.AddComponent<CircleCollider2D>().radius = 0.2f;
         game.sprite = new GameObject().transform;
         game.sprite.SetParent(clown.transform);
-        game.sprite.gameObject.AddComponent<SpriteRenderer>();
         var jumpCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.5f, 1), new Keyframe(1, 0));
         game.clown = Engine.Load(clown.AddComponent<ClownMov>(), ("_clownSprite", game.sprite), ("_speed", 0.1f),
             ("_jumpCurve", jumpCurve), ("_jumpTimeSeconds", 0.5f), ("_onFinishJump", finishJump));

@@ -42,7 +42,8 @@ namespace UnityEngine
             else
             {
                 Engine.Send(obj, "OnDestroy");
-                (obj as Component)?.gameObject.components.Remove((Component)obj);
+                if (obj is Component component)
+                    component.gameObject.components.Remove(component);
             }
             obj.destroyed = true;
         }
@@ -105,7 +106,11 @@ namespace UnityEngine
         public Vector3 position
         {
             get => parent == null ? localPosition : parent.position + localPosition;
-            set => localPosition = parent == null ? value : new Vector3(value.x - parent.position.x, value.y - parent.position.y, value.z - parent.position.z);
+            set
+            {
+                var origin = parent == null ? new Vector3(0, 0) : parent.position;
+                localPosition = new Vector3(value.x - origin.x, value.y - origin.y, value.z - origin.z);
+            }
         }
 
         public void SetParent(Transform newParent)
