@@ -33,8 +33,9 @@ public class GameTests
     public void ArrowsWalkTheClownBySpeedEachFrame()
     {
         Play("right x3", "up left x2");
-        Assert.Equal(0.1f, Game.clown.transform.position.x, 4);
-        Assert.Equal(0.2f, Game.clown.transform.position.y, 4);
+        // The diagonal is scaled to length 1, as fast as a straight step.
+        Assert.Equal(0.3f - 0.2f / System.MathF.Sqrt(2), Game.clown.transform.position.x, 4);
+        Assert.Equal(0.2f / System.MathF.Sqrt(2), Game.clown.transform.position.y, 4);
     }
 
     [Fact]

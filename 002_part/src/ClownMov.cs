@@ -27,10 +27,9 @@ public class ClownMov : MonoBehaviour
     {
         float deltaX = Input.GetAxis("Horizontal");
         float deltaY = Input.GetAxis("Vertical");
-        // This sums the absolute axis values, so the cap only applies above 2. Diagonal input of
-        // (1,1) gives 2 and is not scaled.
-        float absNorm = Math.Abs(deltaX) + Math.Abs(deltaY);
-        if(absNorm > 2)
+        // Input longer than 1 is scaled to length 1, so diagonal movement is no faster than straight.
+        float absNorm = (float)Math.Sqrt(deltaX * deltaX + deltaY * deltaY);
+        if(absNorm > 1)
         {
             deltaX /= absNorm;
             deltaY /= absNorm;
