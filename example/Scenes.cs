@@ -46,7 +46,7 @@ public static class Scenes
 
     static void BuildGame()
     {
-        var game = new GameScene { boards = new Board[2], lamps = new LightButton[2][] };
+        var game = new GameScene { boards = new Board[Targets.Length], lamps = new LightButton[Targets.Length][] };
         var finishJump = ScriptableObject.CreateInstance<VoidEvent>();
         var finishBoard = ScriptableObject.CreateInstance<VoidEvent>();
 
@@ -59,13 +59,13 @@ public static class Scenes
             ("_jumpCurve", jumpCurve), ("_jumpTimeSeconds", 0.5f), ("_onFinishJump", finishJump));
 
         // Two boards of three lamps in a row, one unit apart; the second board, lower, starts hidden.
-        for (int b = 0; b < 2; b++)
+        for (int b = 0; b < Targets.Length; b++)
         {
             var lampSwitch = ScriptableObject.CreateInstance<VoidEvent>();
             var board = new GameObject();
             board.SetActive(b == 0);
-            game.lamps[b] = new LightButton[3];
-            for (int i = 0; i < 3; i++)
+            game.lamps[b] = new LightButton[Targets[b].Length];
+            for (int i = 0; i < Targets[b].Length; i++)
             {
                 var lamp = new GameObject();
                 lamp.transform.SetParent(board.transform);
